@@ -1,0 +1,25 @@
+using System;
+using System.Data;
+
+namespace ZID2_Program
+{
+    class Primer
+    {
+        static void Main(string[] args)
+        {
+            Radnja_Provider provider = new Radnja_Provider();
+            if (args.Length == 2)
+            {
+                provider.Ubaci_robu_u_Radnju(new Radnja { sifra_robe = args[0], naziv_robe = args[1] });
+            }
+            else if (args.Length == 1)
+            {
+                provider.Izbaci_Robu_iz_radnje(int.Parse(args[0]));
+            }
+            foreach (DataRow red in provider.OcitajRadnju().Rows)
+            {
+                Console.WriteLine(string.Join(" ", red.ItemArray));
+            }
+        }
+    }
+}
