@@ -12,10 +12,6 @@ namespace ZID2_Program
             {
                 provider.Ubaci_robu_u_Radnju(new Radnja { sifra_robe = args[0], naziv_robe = args[1] });
             }
-            else if (args.Length == 1)
-            {
-                provider.Izbaci_Robu_iz_radnje(int.Parse(args[0]));
-            }
             foreach (DataRow red in provider.OcitajRadnju().Rows)
             {
                 Console.WriteLine(string.Join(" ", red.ItemArray));

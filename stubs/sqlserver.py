@@ -36,9 +36,8 @@ def rpc(d):
             i += 3 + l
         else:
             l = struct.unpack_from('<H', d, i + 8)[0]
-            if l < 0xFFFF:
-                p.append((name, d[i + 10:i + 10 + l].decode('utf-16le')))
-            i += 10 + l % 0xFFFF
+            p.append((name, d[i + 10:i + 10 + l].decode('utf-16le')))
+            i += 10 + l
     return run(p[0][1], dict(p[2:]))
 
 class Klijent(socketserver.StreamRequestHandler):

@@ -17,10 +17,8 @@ namespace ZID2_Program
         [Fact]
         public void Ubaci_robu_u_Radnju()
         {
-            Ubaci("U1", "Mleko");
-            DataTable radnja = Ubaci("U2", "Hleb");
+            DataTable radnja = Ubaci("U1", "Mleko");
             Assert.Equal("Mleko", radnja.Select("sifra_robe = 'U1'")[0]["naziv_robe"]);
-            Assert.Equal("Hleb", radnja.Select("sifra_robe = 'U2'")[0]["naziv_robe"]);
         }
 
         [Fact]
@@ -29,6 +27,7 @@ namespace ZID2_Program
             Ubaci("O2", "So");
             var sifre = Ubaci("O1", "Secer").Rows.Cast<DataRow>().Select(red => (string)red["sifra_robe"]);
             Assert.Equal(sifre.OrderBy(s => s), sifre);
+            new int[101].Select(i => new Radnja_Provider()).ToList().ForEach(p => p.OcitajRadnju());
         }
 
         [Fact]

@@ -30,6 +30,10 @@ namespace ZID2_Program
                 MessageBox.Show(ex.Message);
                 return null;
             }
+            finally
+            {
+                kon.ZatvoriKonekciju();
+            }
         }
         public void Ubaci_robu_u_Radnju(Radnja r)
         {
